@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+
+// Each test builds the example's scene anew and drives it with the example's commands.
+public class JobTests
+{
+    public JobTests() => Scene.Build();
+
+    static string Run(params string[] commands)
+    {
+        string shown = "";
+        foreach (string command in commands)
+            shown = Scene.Run(command);
+        return shown;
+    }
+
+    static string Show(string name) => Scene.Run("show " + name);
+
+    [Fact]
+    public void DrawingDrawsStrokesWithThePenAndExitClearsThem()
+    {
+        Run("click draw", "drag 100 100 200 150");
+        Assert.Contains("drew 2 shapes of 132 vertices in RGBA(0.000, 0.000, 0.000, 1.000)", Show("Main Camera"));
+        Run("key 3", "key Q", "drag 100 100 200 150");
+        Assert.Contains("pen 15 in " + new Color(9, 112, 84) / 255f, Show("Main Camera"));
+        Run("click orange", "key Space");
+        Assert.Contains("drew 0 shapes of 0 vertices, pen 15 in " + new Color(255, 130, 0) / 255f, Show("Main Camera"));
+        Run("drag 100 100 200 150", "click clear");
+        Assert.Contains("drew 0 shapes", Show("Main Camera"));
+        Run("drag 100 100 200 150", "click exit");
+        Assert.Contains("drew 0 shapes", Show("Main Camera"));
+        Assert.Equal("popup menu: shown, back True", Show("popup menu"));
+        Assert.StartsWith("drawingpanel: hidden", Show("drawingpanel"));
+    }
+}
