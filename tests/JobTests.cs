@@ -32,4 +32,14 @@ public class JobTests
         Assert.Equal("popup menu: shown, back True", Show("popup menu"));
         Assert.StartsWith("drawingpanel: hidden", Show("drawingpanel"));
     }
+
+    [Fact]
+    public void ViewButtonSwitchesBetweenAnimationAnd3DWithTheRightTitleAndInfo()
+    {
+        Assert.Equal("title \"Select An Object\", info \"Select an object for more information\"", Run("click view"));
+        Assert.StartsWith("3D view: shown", Show("3D view"));
+        Assert.Equal("title \"Animation mode\", info \"Please enter into 3D view and select an object to view information\"", Run("tap Cerebrum", "click view"));
+        Assert.StartsWith("3D view: hidden", Show("3D view"));
+        Assert.StartsWith("title \"Cerebrum\", info \"The largest part", Run("click view"));
+    }
 }

@@ -32,7 +32,7 @@ public class animationsnd3dobj : MonoBehaviour
     public void Start ()
     {
             first = true;
-            conviewd = true;
+            conviewd = false;
 
              Mainanimation_icon.SetActive(true);
             Mainanimation.SetActive(true);
@@ -82,18 +82,21 @@ public class animationsnd3dobj : MonoBehaviour
 
 
             objname.text = GameObject.Find("Game").GetComponent<kmain>().objectname;
+            GameObjectmain.GetComponent<kmain>().cheakAnimationor3d = true;
 
             // An empty kmain.objectname means nothing is selected, so a prompt is shown instead of
-            // a blank title.
+            // a blank title and info.
             if (objname.text == string.Empty)
             {
                 objname.text = "Select An Object";
+                Content.text = "Select an object for more information";
             }
-            GameObjectmain.GetComponent<kmain>().cheakAnimationor3d = true;
-
-            // The label text is used as the scene object's name to look up its knewobjects info.
-            string key = GameObject.Find("Objectname").GetComponent<Text>().text;
-            Content.text = GameObject.Find(key).GetComponent<knewobjects>().objectinfo;
+            else
+            {
+                // The label text is used as the scene object's name to look up its knewobjects info.
+                string key = GameObject.Find("Objectname").GetComponent<Text>().text;
+                Content.text = GameObject.Find(key).GetComponent<knewobjects>().objectinfo;
+            }
             
 
             
