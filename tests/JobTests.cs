@@ -42,4 +42,15 @@ public class JobTests
         Assert.StartsWith("3D view: hidden", Show("3D view"));
         Assert.StartsWith("title \"Cerebrum\", info \"The largest part", Run("click view"));
     }
+
+    [Fact]
+    public void TapOnTheSelectedPartDeselectsItFadedOrNot()
+    {
+        const string deselected = "title \"Select an object\", info \"Select an object for more information\"";
+        Assert.Equal(deselected, Run("click view", "tap Cerebrum", "tap Cerebrum"));
+        Assert.Contains("material Cerebrum normal", Show("Cerebrum"));
+        Assert.Equal(deselected, Run("click fade", "tap Cerebrum", "tap Cerebrum"));
+        Assert.Contains("material Cerebrum normal", Show("Cerebrum"));
+        Assert.Contains("text \"Hide Others\" in " + Color.white, Show("hideothertxt"));
+    }
 }

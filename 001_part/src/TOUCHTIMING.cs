@@ -75,14 +75,13 @@ public class TOUCHTIMING : MonoBehaviour {
                     obj.GetComponent<Renderer>().material = obj.GetComponent<knewobjects>().materials[0];
                     GameObject.Find("Game").GetComponent<kmain>().objectname = string.Empty;
                     GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
-                    // This branch reads this component's own renderer and materials, not obj's.
                     if (obj.GetComponent<knewobjects>().knmaterial == 1)
                     {
-                        Color objcolor = this.gameObject.GetComponent<Renderer>().material.color;
+                        Color objcolor = obj.GetComponent<Renderer>().material.color;
 
-                        Renderer rend = this.gameObject.GetComponent<Renderer>();
+                        Renderer rend = obj.GetComponent<Renderer>();
                         rend.enabled = true;
-                        rend.sharedMaterial = this.gameObject.GetComponent<knewobjects>().materials[0];
+                        rend.sharedMaterial = obj.GetComponent<knewobjects>().materials[0];
 
                         GameObject.Find("Game").GetComponent<kmain>().objectname = string.Empty;
                         GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
