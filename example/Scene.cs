@@ -232,6 +232,8 @@ public static class Scene
                 default:
                     return "unknown command: " + words[0];
             }
+            if (words[0] == "tap" || words[0] == "press" || words[0] == "double" || words[0] == "drag")
+                Wait(0.4f);
         }
         catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
         {
@@ -244,15 +246,13 @@ public static class Scene
         return "title \"" + Named("Objectname").GetComponent<Text>().text + "\", info \"" + Named("Content").GetComponent<Text>().text + "\"";
     }
 
-    // A finger down at point for frames frames, then lifted, then the time that tells a single tap
-    // from a double.
+    // A finger down at point for frames frames, then lifted.
     static void Touch(Vector2 point, int frames)
     {
         Engine.Frame(Step, TouchPhase.Began, point);
         for (int i = 1; i < frames; i++)
             Engine.Frame(Step, TouchPhase.Stationary, point);
         Engine.Frame(Step, TouchPhase.Ended, point);
-        Wait(0.4f);
     }
 
     static void Wait(float seconds)
