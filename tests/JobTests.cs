@@ -53,4 +53,11 @@ public class JobTests
         Assert.Contains("material Cerebrum normal", Show("Cerebrum"));
         Assert.Contains("text \"Hide Others\" in " + Color.white, Show("hideothertxt"));
     }
+
+    [Fact]
+    public void DoubleTapWhereTapsDoNotSelectDeselectsAFadedPartAndKeepsItFaded()
+    {
+        Assert.Equal("title \"Select an object\", info \"Select an object for more information\"", Run("click view", "click fade", "tap Cerebrum", "click draw", "double Cerebrum"));
+        Assert.Contains("material Cerebrum faded", Show("Cerebrum"));
+    }
 }

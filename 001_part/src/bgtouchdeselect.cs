@@ -72,9 +72,9 @@ public class bgtouchdeselect : MonoBehaviour
                 GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
                 if (GameObject.Find(key).GetComponent<knewobjects>().knmaterial == 1)
                 {
-                    Color c1 = this.gameObject.GetComponent<Renderer>().material.color;
-                    GetComponent<Renderer>().enabled = true;
-                    GetComponent<Renderer>().sharedMaterial = this.gameObject.GetComponent<knewobjects>().materials[1];
+                    Color c1 = GameObject.Find(key).GetComponent<Renderer>().material.color;
+                    GameObject.Find(key).GetComponent<Renderer>().enabled = true;
+                    GameObject.Find(key).GetComponent<Renderer>().sharedMaterial = GameObject.Find(key).GetComponent<knewobjects>().materials[1];
 
                     GameObject.Find("Game").GetComponent<kmain>().objectname = string.Empty;
                     GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
