@@ -60,4 +60,15 @@ public class JobTests
         Assert.Equal("title \"Select an object\", info \"Select an object for more information\"", Run("click view", "click fade", "tap Cerebrum", "click draw", "double Cerebrum"));
         Assert.Contains("material Cerebrum faded", Show("Cerebrum"));
     }
+
+    [Fact]
+    public void ListItemSelectsOrDeselectsItsPartAndClosesTheSearch()
+    {
+        Assert.StartsWith("title \"Cerebellum\"", Run("click view", "click searchbutton", "click item1"));
+        Assert.StartsWith("search: hidden", Show("search"));
+        Assert.StartsWith("title \"Select An Object\"", Run("click searchbutton", "click item1"));
+        Assert.StartsWith("title \"Select An Object\"", Run("click view", "click view"));
+        Run("click searchbutton", "type b", "click item0", "click searchbutton", "type b", "click item0");
+        Assert.Contains("material Brainstem normal", Show("Brainstem"));
+    }
 }

@@ -15,19 +15,17 @@ public class butonclick : MonoBehaviour {
         btn = GetComponent<Button>();
         btn.onClick.AddListener(TaskOnClick);
         t = GetComponentInChildren<Text>();
-        // The object is resolved once at Start by name, so the label must match an active object
-        // name at that moment.
-        Obj = GameObject.Find(t.text);
         searchGa = GameObject.Find("search");
     }
 
     void TaskOnClick()
     {
+        // The object is resolved by name at each press, because PlanetSearch relabels the items.
+        Obj = GameObject.Find(t.text);
         if (GameObject.Find("Game").GetComponent<kmain>().objectname == t.text)
         {
             Obj.GetComponent<Renderer>().material = Obj.GetComponent<knewobjects>().materials[0];
-            // Deselect stores the string k as objectname instead of empty.
-            GameObject.Find("Game").GetComponent<kmain>().objectname = "k";
+            GameObject.Find("Game").GetComponent<kmain>().objectname = string.Empty;
             GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
             // When faded, the renderer gets materials[1] back, keeping the object faded after
             // deselection.
@@ -39,7 +37,7 @@ public class butonclick : MonoBehaviour {
                 rend.enabled = true;
                 rend.sharedMaterial = Obj.GetComponent<knewobjects>().materials[1];
 
-                GameObject.Find("Game").GetComponent<kmain>().objectname = "k";
+                GameObject.Find("Game").GetComponent<kmain>().objectname = string.Empty;
                 GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
 
             }
