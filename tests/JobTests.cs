@@ -71,4 +71,21 @@ public class JobTests
         Run("click searchbutton", "type b", "click item0", "click searchbutton", "type b", "click item0");
         Assert.Contains("material Brainstem normal", Show("Brainstem"));
     }
+
+    [Fact]
+    public void SearchOpensFiltersByPrefixWithTheFirstLetterUpperAndCloses()
+    {
+        Run("click searchbutton", "type ce");
+        Assert.StartsWith("item1 label: shown, text \"Cerebellum\"", Show("item1 label"));
+        Assert.StartsWith("item2: hidden", Show("item2"));
+        Run("type cE");
+        Assert.StartsWith("item0: hidden", Show("item0"));
+        Run("type t");
+        Assert.StartsWith("item0 label: shown, text \"Thalamus\"", Show("item0 label"));
+        Assert.StartsWith("item1: hidden", Show("item1"));
+        Run("type ");
+        Assert.StartsWith("item3 label: shown, text \"Thalamus\"", Show("item3 label"));
+        Run("click searchbutton");
+        Assert.StartsWith("search: hidden", Show("search"));
+    }
 }

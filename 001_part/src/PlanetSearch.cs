@@ -46,8 +46,7 @@ public class PlanetSearch : MonoBehaviour
         string typedCharacters = FirstLetterToUpper(mainInputField.text);
         int i = 0;
 
-        // Matches fill items from index 0 in brain order. Entries after the last match keep their
-        // earlier state.
+        // Matches fill items from index 0 in brain order. Entries after the last match are hidden.
         foreach (string text in GetPossibleMatches(typedCharacters))
         {
           
@@ -66,6 +65,10 @@ public class PlanetSearch : MonoBehaviour
                 i++;
             }
            
+        }
+        for (; i < items.Length; i++)
+        {
+            items[i].SetActive(false);
         }
 
 
