@@ -88,4 +88,16 @@ public class JobTests
         Run("click searchbutton");
         Assert.StartsWith("search: hidden", Show("search"));
     }
+
+    [Fact]
+    public void WriteButtonTogglesItsPanelAndAudioButtonSwitchesItsIcon()
+    {
+        Run("click write");
+        Assert.StartsWith("write panel: shown", Show("write panel"));
+        Assert.Equal("write: shown, colour " + new Color(0f, 150f, 255f, 255f), Show("write"));
+        Run("click write");
+        Assert.StartsWith("write panel: hidden", Show("write panel"));
+        Assert.Equal("sound: shown, colour " + Color.red, Run("click sound", "click sound", "show sound"));
+        Assert.Equal("sound: shown, colour " + Color.white, Run("click sound", "show sound"));
+    }
 }

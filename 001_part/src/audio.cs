@@ -21,7 +21,7 @@ public class audio : MonoBehaviour {
         }
         else
         {
-         
+            audi = true;
             i.color = Color.red;
         }
     }
