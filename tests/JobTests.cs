@@ -100,4 +100,104 @@ public class JobTests
         Assert.Equal("sound: shown, colour " + Color.red, Run("click sound", "click sound", "show sound"));
         Assert.Equal("sound: shown, colour " + Color.white, Run("click sound", "show sound"));
     }
+
+    [Fact]
+    public void ShortTapSelectsAPartAndReturnsTheOneBeforeToItsMaterial()
+    {
+        Assert.StartsWith("title \"Cerebrum\", info \"The largest part", Run("click view", "tap Cerebrum"));
+        Assert.Contains("material Cerebrum highlighted", Show("Cerebrum"));
+        Assert.StartsWith("title \"Cerebellum\", info \"Keeps movement", Run("tap Cerebellum"));
+        Assert.Contains("material Cerebrum normal", Show("Cerebrum"));
+        Assert.Contains("material Cerebellum highlighted", Show("Cerebellum"));
+    }
+
+    [Fact]
+    public void PressOverHalfASecondOrOverUIOrWhileDrawingSelectsNothing()
+    {
+        Assert.StartsWith("title \"Cerebrum\"", Run("click view", "press Cerebrum 0.45"));
+        Assert.StartsWith("title \"Cerebrum\"", Run("press Cerebellum 0.55"));
+        Assert.StartsWith("infotext: shown, text \"long", Show("infotext"));
+        Assert.StartsWith("title \"Cerebrum\"", Run("click searchbutton", "tap Cerebellum"));
+        Assert.StartsWith("title \"Cerebrum\"", Run("click searchbutton", "click draw", "tap Cerebellum"));
+    }
+
+    [Fact]
+    public void SingleTapIsLoggedAndDoubleTapDeselects()
+    {
+        Run("click view", "tap Cerebrum");
+        Assert.Contains("Single", Debug.logs);
+        Assert.StartsWith("title \"Select an object\"", Run("double Cerebrum"));
+        Assert.Contains("Double", Debug.logs);
+        Assert.Contains("material Cerebrum normal", Show("Cerebrum"));
+    }
+
+    [Fact]
+    public void DragTurnsTheOrbitCameraExceptWhileDrawing()
+    {
+        Assert.Equal("CameraSystem: shown, angles 20 -10", Run("drag 100 100 200 150", "show CameraSystem"));
+        Assert.Equal("CameraSystem: shown, angles 20 -10", Run("click draw", "drag 100 100 200 150", "show CameraSystem"));
+    }
+
+    [Fact]
+    public void PartsAreShownHiddenFadedAndUnfaded()
+    {
+        Assert.StartsWith("Cerebrum: hidden", Run("click view", "click hideparts", "show Cerebrum"));
+        Assert.StartsWith("Cerebrum: shown", Run("click showparts", "show Cerebrum"));
+        Run("click hideparts", "click showall");
+        Assert.Equal("Cerebrum: shown, material Cerebrum faded", Run("click fade", "show Cerebrum"));
+        Assert.Contains("in " + new Color(0f, 150f, 255f, 255f), Show("fadeothertxt"));
+        Assert.Equal("Cerebrum: shown, material Cerebrum normal", Run("click fadeother", "show Cerebrum"));
+        Assert.Contains("in " + Color.white, Show("fadeothertxt"));
+        Assert.Equal("Cerebrum: shown, material Cerebrum normal", Run("click fade", "click unfade", "show Cerebrum"));
+    }
+
+    [Fact]
+    public void InfoIsReadAloudAndSelectedNamesAreSpokenWhileThatIsOn()
+    {
+        Run("click Audioicon");
+        Assert.Contains("speaks: Please enter into 3D view and select an object to view information", Debug.logs);
+        Assert.Equal("Audioicon: shown, colour " + new Color(0f, 150f, 255f, 255f), Show("Audioicon"));
+        Run("click Audioicon");
+        Assert.Contains("speech stopped", Debug.logs);
+        Assert.Equal("Audioicon: shown, colour " + Color.white, Show("Audioicon"));
+        Run("click audio_obj", "click view", "tap Cerebrum");
+        Assert.Contains("speaks: Cerebrum", Debug.logs);
+        Assert.Equal("audio_obj: shown, colour " + new Color(0f, 150f, 255f, 255f), Show("audio_obj"));
+        Run("click audio_obj", "tap Cerebellum");
+        Assert.DoesNotContain("speaks: Cerebellum", Debug.logs);
+    }
+
+    [Fact]
+    public void HelpTogglesUnlessSearchIsShownAndItsImageFollowsTheBackground()
+    {
+        Assert.StartsWith("helppanel: hidden", Run("click searchbutton", "click help", "show helppanel"));
+        Run("click searchbutton", "click help");
+        Assert.Equal("helppanel: shown, colour " + Color.white + ", sprite help on white", Show("helppanel"));
+        Assert.EndsWith("sprite help on black", Run("click Background", "show helppanel"));
+        Assert.StartsWith("helppanel: hidden", Run("click helppanel", "show helppanel"));
+        Assert.StartsWith("helppanel: shown", Run("click help", "show helppanel"));
+    }
+
+    [Fact]
+    public void BackgroundSwitchesBetweenWhiteAndBlack()
+    {
+        Assert.StartsWith("Main Camera: shown, background " + Color.black, Run("click Background", "show Main Camera"));
+        Assert.StartsWith("Main Camera: shown, background " + Color.white, Run("click Background", "show Main Camera"));
+    }
+
+    [Fact]
+    public void DrawingIsNotEnteredWithoutMyapp()
+    {
+        GameObject.Find("Myapp").SetActive(false);
+        Run("click draw");
+        Assert.StartsWith("drawingpanel: hidden", Show("drawingpanel"));
+        Assert.StartsWith("mainpanel: shown", Show("mainpanel"));
+    }
+
+    [Fact]
+    public void PenOfSizeZeroDrawsNothing()
+    {
+        GameObject.Find("Main Camera").GetComponent<OnScreenDrawing>().lineSize = 0;
+        Assert.Contains("drew 0 shapes", Run("click draw", "drag 100 100 200 150", "show Main Camera"));
+    }
 }
