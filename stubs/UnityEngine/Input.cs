@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public enum KeyCode { Space, Q, W, E, A, S, D }
 
@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public TouchPhase phase;
         public int tapCount;
-        public Vector2 position, deltaPosition;
+        public Vector2 deltaPosition;
     }
 
     public static class Input

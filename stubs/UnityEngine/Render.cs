@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None, HideAndDontSave }
+    public enum HideFlags { HideAndDontSave }
 
     public class Shader : Object
     {
