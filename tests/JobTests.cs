@@ -112,11 +112,12 @@ public class JobTests
     }
 
     [Fact]
-    public void PressOverHalfASecondOrOverUIOrWhileDrawingSelectsNothing()
+    public void DragOrPressOverHalfASecondOrOverUIOrWhileDrawingSelectsNothing()
     {
         Assert.StartsWith("title \"Cerebrum\"", Run("click view", "press Cerebrum 0.45"));
         Assert.StartsWith("title \"Cerebrum\"", Run("press Cerebellum 0.55"));
         Assert.StartsWith("infotext: shown, text \"long", Show("infotext"));
+        Assert.StartsWith("title \"Cerebrum\"", Run("drag 310 360 160 360"));
         Assert.StartsWith("title \"Cerebrum\"", Run("click searchbutton", "tap Cerebellum"));
         Assert.StartsWith("title \"Cerebrum\"", Run("click searchbutton", "click draw", "tap Cerebellum"));
     }

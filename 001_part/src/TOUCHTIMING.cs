@@ -8,6 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class TOUCHTIMING : MonoBehaviour {
     private float TouchTime;
+    private bool moved;
     public bool kstatus;
     public bool click;
     public string selectobjname;
@@ -36,17 +37,18 @@ public class TOUCHTIMING : MonoBehaviour {
         if (mytouch.phase == TouchPhase.Began)
         {
             TouchTime = Time.time;
+            moved = false;
         }
         if (mytouch.phase == TouchPhase.Moved)
         {
-            // Any movement restarts the timer, so the 0.5 second limit is measured from the last
-            // move, not from touch-down.
+            // Any movement makes the touch a drag, whose end neither selects nor counts as long.
             TouchTime = Time.time;
             kstatus = false;
+            moved = true;
         }
-        if (mytouch.phase == TouchPhase.Ended)
+        if (mytouch.phase == TouchPhase.Ended && !moved)
         {
-            // A tap counts only if it ends within 0.5 seconds of the last Began or Moved phase.
+            // A tap counts only if it ends within 0.5 seconds of touch-down.
             if (Time.time - TouchTime <= 0.5)
             {
                 kstatus = true;
