@@ -146,7 +146,7 @@ public class JobTests
         Assert.StartsWith("Cerebrum: shown", Run("click showparts", "show Cerebrum"));
         Run("click hideparts", "click showall");
         Assert.Equal("Cerebrum: shown, material Cerebrum faded", Run("click fade", "show Cerebrum"));
-        Assert.Contains("in " + new Color(0f, 150f, 255f, 255f), Show("fadeothertxt"));
+        Assert.Contains("in " + (Color)new Color32(0, 150, 255, 255), Show("fadeothertxt"));
         Assert.Equal("Cerebrum: shown, material Cerebrum normal", Run("click fadeother", "show Cerebrum"));
         Assert.Contains("in " + Color.white, Show("fadeothertxt"));
         Assert.Equal("Cerebrum: shown, material Cerebrum normal", Run("click fade", "click unfade", "show Cerebrum"));

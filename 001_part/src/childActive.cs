@@ -44,7 +44,7 @@ public class childActive : MonoBehaviour {
                 rend.enabled = true;
                 rend.sharedMaterial = Childgameobject[i].GetComponent<knewobjects>().materials[1];
                 Childgameobject[i].GetComponent<knewobjects>().knmaterial = 1;
-                Color myColor = new Color(0f, 150f, 255f, 255f);
+                Color myColor = new Color32(0, 150, 255, 255);
                 fadeimg.GetComponent<Text>().color = myColor;
             }
            
