@@ -42,7 +42,6 @@ public class TOUCHTIMING : MonoBehaviour {
         if (mytouch.phase == TouchPhase.Moved)
         {
             // Any movement makes the touch a drag, whose end neither selects nor counts as long.
-            TouchTime = Time.time;
             kstatus = false;
             moved = true;
         }
