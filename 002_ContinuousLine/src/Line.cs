@@ -26,10 +26,10 @@ namespace ContinuousLine
 			lineSize = size;
 			
 			// Calculate the number of interpolated points.
-			intervalNum = Mathf.FloorToInt(Mathf.Log((float)lineSize, LOGBASE)) + 1;
+			intervalNum = Mathf.FloorToInt(Mathf.Log(lineSize, LOGBASE)) + 1;
 			
 			// Calculate the difference in angle between the interpolated points.
-			intervalAngle = 1.0f/((float)intervalNum + 1.0f);
+			intervalAngle = 1.0f/(intervalNum + 1.0f);
 			
 			// Add two points to make the initial segment.
 			points.Add(initialPosition);
@@ -80,23 +80,20 @@ namespace ContinuousLine
 			for (int i = 1; i < points.Count; ++i) {
 				
 				
-				// Create a new position.
-				Vector2 pos = points[i];
-				
 				// Start at the left edge of the circle.
-				GL.Vertex3(pos.x - lineSize, points[i].y, 0f);
+				GL.Vertex3(points[i].x - lineSize, points[i].y, 0f);
 						
 				// Loop through the interpolated points.
 				for (int i2 = 1; i2 <= intervalNum; ++i2) {
 					
 					// Find the next angle.
-					angle = (-0.5f + (float)i2 * intervalAngle)*Mathf.PI;
+					angle = (-0.5f + i2 * intervalAngle)*Mathf.PI;
 					
 					// Find the next point along the circumference of our circle.
-					_pos.x = (float)lineSize*Mathf.Sin(angle) + points[i].x;
+					_pos.x = lineSize*Mathf.Sin(angle) + points[i].x;
 					// Only the offset is kept in y so it can be added for the top half and
 					// subtracted for the mirrored bottom half.
-					_pos.y = (float)lineSize*Mathf.Cos(angle);
+					_pos.y = lineSize*Mathf.Cos(angle);
 					
 					// Draw a new point on the top half of our circle.
 					GL.Vertex3(_pos.x, _pos.y + points[i].y, 0f);
@@ -176,10 +173,8 @@ namespace ContinuousLine
 			
 			Vector2 offset = point - origin;
 			
-			Vector2 rotated = new Vector2 (origin.x + cosOfAngle * offset.x - sinOfAngle * offset.y, 
-				                           origin.y + sinOfAngle * offset.x + cosOfAngle * offset.y);
-			
-			return rotated;
+			return new Vector2 (origin.x + cosOfAngle * offset.x - sinOfAngle * offset.y, 
+				                origin.y + sinOfAngle * offset.x + cosOfAngle * offset.y);
 		}
 		
 		float AngleBetween(Vector2 point1, Vector2 point2)
