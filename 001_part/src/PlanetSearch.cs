@@ -31,9 +31,7 @@ public class PlanetSearch : MonoBehaviour
             string obname = brain[i].name;
             planets.Add(obname);
 
-            Text t2;
-            t2 = items[i].GetComponentInChildren<Text>();
-            t2.text = obname;
+            items[i].GetComponentInChildren<Text>().text = obname;
         }
     }
 
@@ -58,9 +56,7 @@ public class PlanetSearch : MonoBehaviour
             else
             {
                 items[i].SetActive(true);
-                Text t1;
-                t1 = items[i].GetComponentInChildren<Text>();
-                t1.text = text;
+                items[i].GetComponentInChildren<Text>().text = text;
                 Debug.Log(text);
                 i++;
             }

@@ -78,8 +78,6 @@ public class TOUCHTIMING : MonoBehaviour {
                     GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
                     if (obj.GetComponent<knewobjects>().knmaterial == 1)
                     {
-                        Color objcolor = obj.GetComponent<Renderer>().material.color;
-
                         Renderer rend = obj.GetComponent<Renderer>();
                         rend.enabled = true;
                         rend.sharedMaterial = obj.GetComponent<knewobjects>().materials[0];

@@ -46,8 +46,7 @@ public class TTSDemoSceneManager : MonoBehaviour
             _inputText = GameObject.Find("Content").GetComponent<Text>().text;
             // Color components are 0 to 1, so 150 and 255 are clamped and this gives a cyan-like
             // colour at full alpha, not an RGB 0-255 blue.
-            Color myColor = new Color(0f,150f,255f,255f);
-            GameObject.Find("Audioicon").GetComponent<Image>().color = myColor;
+            GameObject.Find("Audioicon").GetComponent<Image>().color = new Color(0f,150f,255f,255f);
             // IMPORTANT! :
             // TTSManager Speak method parameters :
             // 1. The text to speak
@@ -100,8 +99,7 @@ public class TTSDemoSceneManager : MonoBehaviour
         if (TTSManager.IsInitialized() && !Audio_objectname)
         {
             Audio_objectname = true;
-            Color myColor = new Color(0f, 150f, 255f, 255f);
-            GameObject.Find("audio_obj").GetComponent<Image>().color = myColor;
+            GameObject.Find("audio_obj").GetComponent<Image>().color = new Color(0f, 150f, 255f, 255f);
         }
         else
         {

@@ -72,7 +72,6 @@ public class bgtouchdeselect : MonoBehaviour
                 GameObject.Find("Game").GetComponent<kmain>().selectedobj = false;
                 if (GameObject.Find(key).GetComponent<knewobjects>().knmaterial == 1)
                 {
-                    Color c1 = GameObject.Find(key).GetComponent<Renderer>().material.color;
                     GameObject.Find(key).GetComponent<Renderer>().enabled = true;
                     GameObject.Find(key).GetComponent<Renderer>().sharedMaterial = GameObject.Find(key).GetComponent<knewobjects>().materials[1];
 

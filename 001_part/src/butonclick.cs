@@ -31,8 +31,6 @@ public class butonclick : MonoBehaviour {
             // deselection.
             if (Obj.GetComponent<knewobjects>().knmaterial == 1)
             {
-                Color objcolor = Obj.GetComponent<Renderer>().material.color;
-
                 Renderer rend = Obj.GetComponent<Renderer>();
                 rend.enabled = true;
                 rend.sharedMaterial = Obj.GetComponent<knewobjects>().materials[1];

@@ -44,8 +44,7 @@ public class childActive : MonoBehaviour {
                 rend.enabled = true;
                 rend.sharedMaterial = Childgameobject[i].GetComponent<knewobjects>().materials[1];
                 Childgameobject[i].GetComponent<knewobjects>().knmaterial = 1;
-                Color myColor = new Color32(0, 150, 255, 255);
-                fadeimg.GetComponent<Text>().color = myColor;
+                fadeimg.GetComponent<Text>().color = new Color32(0, 150, 255, 255);
             }
            
         }
