@@ -4,12 +4,12 @@ using UnityEngine.UI;
 
 public class audio : MonoBehaviour {
 
-    Image i;
+    Image image;
     public bool audi = true;
     private void Start()
     {
         // Cached once so that active() can recolour this Image.
-        i = this.gameObject.GetComponent<Image>();
+        image = this.gameObject.GetComponent<Image>();
 
     }
     public void active()
@@ -17,12 +17,12 @@ public class audio : MonoBehaviour {
         if (audi == true)
         {
             audi = false;
-            i.color = Color.white;
+            image.color = Color.white;
         }
         else
         {
             audi = true;
-            i.color = Color.red;
+            image.color = Color.red;
         }
     }
 }

@@ -6,14 +6,14 @@ using UnityEngine.UI;
 public class drawbtn : MonoBehaviour {
     public bool clicked;
     public GameObject writeG;
-    private Color c;
+    private Color highlight;
     public GameObject ii;
    
 	// Use this for initialization
 	void Start () {
         clicked = true;
         // Components above 1 are clamped, giving a cyan-like highlight.
-        c = new Color(0f, 150f, 255f, 255f);
+        highlight = new Color(0f, 150f, 255f, 255f);
     
    }
 	
@@ -21,8 +21,8 @@ public class drawbtn : MonoBehaviour {
         if (clicked == true)
         {
            
-            c = new Color(0f, 150f, 255f, 255f);
-            ii.GetComponent<Image>().color = c;
+            highlight = new Color(0f, 150f, 255f, 255f);
+            ii.GetComponent<Image>().color = highlight;
            
             writeG.SetActive(true);
             clicked = false;

@@ -5,11 +5,11 @@ public class helpimgauto : MonoBehaviour {
 
     public Sprite sprBlack;
     public Sprite sprWhite;
-    Image I;
+    Image image;
     public GameObject backgroundObject;
     
     void Start () { 
-    I = this.gameObject.GetComponent<Image>();
+    image = this.gameObject.GetComponent<Image>();
 	}
 	
 	// Update is called once per frame
@@ -18,11 +18,11 @@ public class helpimgauto : MonoBehaviour {
         // selects the black sprite.
         if (backgroundObject.GetComponent<background>().backchange)
         {
-            I.sprite = sprBlack;
+            image.sprite = sprBlack;
         }
         else
         {
-            I.sprite = sprWhite;
+            image.sprite = sprWhite;
         }
 	}
 
