@@ -2,9 +2,9 @@ using UnityEngine;
 using Xunit;
 
 // Each test builds the example's scene anew and drives it with the example's commands.
-public class JobTests
+public class AppTests
 {
-    public JobTests() => Scene.Build();
+    public AppTests() => Scene.Build();
 
     static string Run(params string[] commands)
     {
