@@ -93,7 +93,7 @@ public static class Scene
 
         Button searchButton = Button(menu, "searchbutton", 3);
         search.ii = searchButton.gameObject;
-        search.writeG = Panel("search", ui, new Rect(0, 150, 800, 400));
+        search.writeG = Panel("search", ui, new Rect(0, 150, Screen.width, 400));
         searchButton.onClick.AddListener(search.click_);
         Label("Search", search.writeG.transform, "Search");
         PlanetSearch planets = search.writeG.AddComponent<PlanetSearch>();
@@ -108,7 +108,7 @@ public static class Scene
 
         Button helpButton = Button(menu, "help", 4);
         help.Helpg = helpButton.gameObject;
-        help.helppanel = Panel("helppanel", ui, new Rect(0, 0, 800, 600));
+        help.helppanel = Panel("helppanel", ui, new Rect(0, 0, Screen.width, Screen.height));
         helpButton.onClick.AddListener(help.click_);
         Button backgroundButton = Button(menu, "Background", 5);
         backgroundButton.onClick.AddListener(backgroundButton.gameObject.AddComponent<background>().click_);
